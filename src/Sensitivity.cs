@@ -1,0 +1,30 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class sensitivity : MonoBehaviour {
+    public Slider _sensitivity;
+    public float Sens;
+
+    // Use this for initialization
+    void Start()
+    {
+        float lol = PlayerPrefs.GetFloat("Sensitivity");
+        // The slider always starts at 0.5, no matter what was saved.
+        _sensitivity.value = 0.5f;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Slider value 0 to 1 maps to a sensitivity of 0 to 2, e.g. 0.5 gives 1.
+        float value = _sensitivity.value * 2;
+
+
+        Sens = value;
+        PlayerPrefs.SetFloat("Sensitivity", Sens);
+    }
+    void OnApplicationQuit()
+    {
+        PlayerPrefs.SetFloat("Sensitivity", Sens);
+        PlayerPrefs.Save();
+    }
+}
