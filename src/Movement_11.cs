@@ -281,6 +281,8 @@ public class Movement_11 : MonoBehaviour {
         isShooting = false;
         // This stops later alerts from making the body shoot again.
         isdead = true;
+        // The collider is turned off so the body cannot be hit and counted a second time.
+        Controller.enabled = false;
         Score_Count.Instance.Add_Score();
         Score_Count.Instance.score += 20;
 
