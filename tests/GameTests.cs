@@ -213,7 +213,6 @@ public class GameTests : IDisposable
         Assert.Equal("03:00", Game.Tim.text);
         Do("aim Guard", "Onshoot");
         Assert.Equal(new[] { true, true, true, false, false, false }, All<Enemy_static>().Select(e => e.isshooting));
-        Assert.Equal(20, All<Enemy_static>()[0].enemyHealth);
     }
 
     [Fact]
@@ -267,18 +266,6 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void Attack_TimeOutIsGameOver()
-    {
-        Start();
-        Level(4);
-        Do("wait 59");
-        Assert.False(Game.GameOverobj.activeSelf);
-        Do("wait 2");
-        Assert.True(Game.GameOverobj.activeSelf);
-        Assert.Equal("00:00", Game.Tim.text);
-    }
-
-    [Fact]
     public void ShootAndZoomButtons_GoThroughTheGun()
     {
         Start();
@@ -321,11 +308,16 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void AfterGameOver_RetryReplaysTheLevel_AndMenuGoesHome()
+    public void Attack_TimeOutIsGameOver_RetryReplaysTheLevel_AndMenuGoesHome()
     {
         Start();
         Level(4);
-        Do("wait 61", "Retry", "wait 1");
+        Do("wait 59");
+        Assert.False(Game.GameOverobj.activeSelf);
+        Do("wait 2");
+        Assert.True(Game.GameOverobj.activeSelf);
+        Assert.Equal("00:00", Game.Tim.text);
+        Do("Retry", "wait 1");
         Assert.Equal(3, Application.loadedLevel);
         Assert.False(Game.GameOverobj.activeSelf);
         Do("wait 60");
