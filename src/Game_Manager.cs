@@ -639,31 +639,31 @@ void Start()
         GamePlay.SetActive(false);
 		LevelManager.Instance.IslevelCleared = false;
         // Clearing level N saves LockLevel N+1, e.g. level 3 saves 4; replaying an earlier level
-        // lowers the saved value.
+        // keeps the higher saved value.
         if (levelNum == 1)
         {
             Debug.Log("check level lock");
-            PlayerPrefs.SetInt("LockLevel", 2);
+            PlayerPrefs.SetInt("LockLevel", Mathf.Max(2, PlayerPrefs.GetInt("LockLevel", 1)));
             LockLevel1.SetActive(false);
         }
         else if (levelNum == 2)
         {
-            PlayerPrefs.SetInt("LockLevel", 3);
+            PlayerPrefs.SetInt("LockLevel", Mathf.Max(3, PlayerPrefs.GetInt("LockLevel", 1)));
             LockLevel2.SetActive(false);
         }
         else if (levelNum == 3)
         {
-            PlayerPrefs.SetInt("LockLevel", 4);
+            PlayerPrefs.SetInt("LockLevel", Mathf.Max(4, PlayerPrefs.GetInt("LockLevel", 1)));
             LockLevel3.SetActive(false);
         }
         else if (levelNum == 4)
         {
-            PlayerPrefs.SetInt("LockLevel", 5);
+            PlayerPrefs.SetInt("LockLevel", Mathf.Max(5, PlayerPrefs.GetInt("LockLevel", 1)));
             LockLevel4.SetActive(false);
         }
         else if (levelNum == 5)
         {
-            PlayerPrefs.SetInt("LockLevel", 6);
+            PlayerPrefs.SetInt("LockLevel", Mathf.Max(6, PlayerPrefs.GetInt("LockLevel", 1)));
             LockLevel5.SetActive(false);
         }
     }

@@ -106,7 +106,6 @@ public class Paratroper_Rotation : MonoBehaviour {
     }
     public void Shooting()
     {
-        anim.SetInteger("enemy_state", 7);
         if (Isdead)
         {
             IsShooting = false;
@@ -114,6 +113,7 @@ public class Paratroper_Rotation : MonoBehaviour {
         }
         else
         {
+            anim.SetInteger("enemy_state", 7);
             IsShooting = true;
         }
 

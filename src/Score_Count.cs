@@ -36,11 +36,11 @@ public class Score_Count : MonoBehaviour
         Score.text = string.Empty + score;
     }
     /// <summary>
-    /// Adds the current score to the saved total and writes it out straight away.
+    /// Adds a kill's 20 points to the saved total and writes it out straight away.
     /// </summary>
     public void Add_Score()
     {
-        TotalScore += score;
+        TotalScore += 20;
         PlayerPrefs.SetInt("TotalScore", TotalScore);
         PlayerPrefs.Save();
 

@@ -7,9 +7,9 @@ public class sensitivity : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-        float lol = PlayerPrefs.GetFloat("Sensitivity");
-        // The slider always starts at 0.5, no matter what was saved.
-        _sensitivity.value = 0.5f;
+        float lol = PlayerPrefs.GetFloat("Sensitivity", 1);
+        // The slider starts at the saved sensitivity, 0.5 if none was saved.
+        _sensitivity.value = lol / 2;
     }
 
     // Update is called once per frame

@@ -202,6 +202,12 @@ public class GameTests : IDisposable
         Start();
         Assert.False(Game.LockLevel1.activeSelf);
         Assert.True(Game.LockLevel2.activeSelf);
+        Do("Exit");
+        Start("LockLevel=4");
+        Level(1);
+        for (int i = 0; i < 3; i++) Do("aim Guard", "Onshoot", "Onshoot");
+        Do("Exit");
+        Assert.Contains("LockLevel=4", File.ReadAllLines(prefs));
     }
 
     [Fact]
@@ -256,6 +262,8 @@ public class GameTests : IDisposable
         Assert.True(first.IsShooting);
         Assert.Null(first.Parachut.transform.parent);
         Assert.True(Player_EnergyBar.Instance.player_health < 200);
+        Do("aim Paratrooper(Clone)", "Onshoot", "Onshoot", "wait 1");
+        Assert.Equal(4, All<Paratroper_Rotation>().Single(p => p.Isdead).anim.GetInteger("enemy_state"));
         for (int shots = 0; shots < 100 && !Game.LevelCleared.activeSelf; shots++)
         {
             if (All<BoxCollider>().Any(c => c.enabled)) Do("aim Paratrooper(Clone)", "Onshoot", "Onshoot");
@@ -350,10 +358,10 @@ public class GameTests : IDisposable
         Assert.Equal(20, Score_Count.Instance.score);
         Assert.Equal("20", Score_Count.Instance.Score.text);
         Do("aim Guard", "Onshoot", "Onshoot");
-        Assert.Equal(120, Score_Count.Instance.TotalScore);
+        Assert.Equal(140, Score_Count.Instance.TotalScore);
         Start();
-        Assert.Equal(120, Score_Count.Instance.TotalScore);
-        Assert.Equal("120", Score_Count.Instance.totalscore.text);
+        Assert.Equal(140, Score_Count.Instance.TotalScore);
+        Assert.Equal("140", Score_Count.Instance.totalscore.text);
     }
 
     [Fact]

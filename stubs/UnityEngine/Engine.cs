@@ -126,6 +126,14 @@ namespace UnityEngine
         }
     }
 
+    public static class Mathf
+    {
+        public static int Max(int a, int b)
+        {
+            return Math.Max(a, b);
+        }
+    }
+
     public static class Random
     {
         static readonly System.Random random = new System.Random();
