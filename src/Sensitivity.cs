@@ -7,19 +7,15 @@ public class sensitivity : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-        float lol = PlayerPrefs.GetFloat("Sensitivity", 1);
         // The slider starts at the saved sensitivity, 0.5 if none was saved.
-        _sensitivity.value = lol / 2;
+        _sensitivity.value = PlayerPrefs.GetFloat("Sensitivity", 1) / 2;
     }
 
     // Update is called once per frame
     void Update()
     {
         // Slider value 0 to 1 maps to a sensitivity of 0 to 2, e.g. 0.5 gives 1.
-        float value = _sensitivity.value * 2;
-
-
-        Sens = value;
+        Sens = _sensitivity.value * 2;
         PlayerPrefs.SetFloat("Sensitivity", Sens);
     }
     void OnApplicationQuit()
