@@ -221,7 +221,7 @@ public class Move_Heli : MonoBehaviour {
 
     public void GenerateParatroper()
     {
-        trooper = Instantiate(Paratrooper, transform.position, transform.rotation) as GameObject;
+        trooper = Instantiate(Paratrooper, transform.position, transform.rotation);
         // Each trooper is given the next landing point in order, so trooperpoints needs as many
         // entries as troopers are dropped, 10 here.
         trooper.gameObject.GetComponent<Paratroper_Rotation>().pointa = trooperpoints[EnemyNumber];
