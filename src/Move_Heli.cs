@@ -60,28 +60,28 @@ public class Move_Heli : MonoBehaviour {
                 transform.LookAt(pointa.transform);
                 targetPoint = pointa.transform.position;
                 targetRotation = Quaternion.LookRotation(targetPoint - transform.position, Vector3.up);
-                transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * 2.0f);
+                transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointa.transform.position, Time.deltaTime * speed);
             }
             if (pB == true)
             {
                 targetPoint1 = pointb.transform.position;
                 targetRotation1 = Quaternion.LookRotation(targetPoint1 - transform.position, Vector3.up);
-                transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation1, Time.deltaTime * 2.0f);
+                transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation1, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointb.transform.position, Time.deltaTime * speed);
             }
             if (pC == true)
             {
                 targetPoint2 = pointc.transform.position;
                 targetRotation2 = Quaternion.LookRotation(targetPoint2 - transform.position, Vector3.up);
-                transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation2, Time.deltaTime * 2.0f);
+                transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation2, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointc.transform.position, Time.deltaTime * speed);
             }
             if (pD == true)
             {
                 targetPoint3 = pointd.transform.position;
                 targetRotation3 = Quaternion.LookRotation(targetPoint3 - transform.position, Vector3.up);
-                transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation3, Time.deltaTime * 2.0f);
+                transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation3, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointd.transform.position, Time.deltaTime * speed);
             }
 

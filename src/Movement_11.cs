@@ -81,14 +81,14 @@ public class Movement_11 : MonoBehaviour {
 
 
 
-            // Only the active flag steers. Rotation eases toward the point at 2 times deltaTime,
+            // Only the active flag steers. Rotation eases toward the point at smooth times deltaTime,
             // and position moves speed units per second.
             if (pA)
             {
 
                 targetPoint = pointa.transform.position;
                 targetRotation = Quaternion.LookRotation(targetPoint - transform.position, Vector3.up);
-                transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * 2.0f);
+                transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointa.transform.position, Time.deltaTime * speed);
 
             }
@@ -97,7 +97,7 @@ public class Movement_11 : MonoBehaviour {
 
                 targetPoint1 = pointb.transform.position;
                 targetRotation1 = Quaternion.LookRotation(targetPoint1 - transform.position, Vector3.up);
-                transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation1, Time.deltaTime * 2.0f);
+                transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation1, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointb.transform.position, Time.deltaTime * speed);
 
             }
@@ -105,14 +105,14 @@ public class Movement_11 : MonoBehaviour {
             {
                 targetPoint2 = pointc.transform.position;
                 targetRotation2 = Quaternion.LookRotation(targetPoint2 - transform.position, Vector3.up);
-                transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation2, Time.deltaTime * 2.0f);
+                transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation2, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointc.transform.position, Time.deltaTime * speed);
             }
             else if (pD)
             {
                 targetPoint3 = pointd.transform.position;
                 targetRotation3 = Quaternion.LookRotation(targetPoint3 - transform.position, Vector3.up);
-                transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation3, Time.deltaTime * 2.0f);
+                transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation3, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointd.transform.position, Time.deltaTime * speed);
             }
 

@@ -75,7 +75,7 @@ public class Paratroper_Rotation : MonoBehaviour {
         if (pA == true)
         {
             targetPoint = pointa.transform.position;
-            transform.rotation = Quaternion.Slerp (transform.rotation, targetRotation, Time.deltaTime * 2.0f);
+            transform.rotation = Quaternion.Slerp (transform.rotation, targetRotation, Time.deltaTime * smooth);
             transform.position = Vector3.MoveTowards(transform.position, pointa.transform.position, Time.deltaTime * speed);
             transform.LookAt(GameObject.FindGameObjectWithTag("Player").gameObject.transform);
         }
