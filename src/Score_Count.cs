@@ -33,7 +33,7 @@ public class Score_Count : MonoBehaviour
 
     void Update()
     {
-        Score.text = string.Empty + score;
+        Score.text = score.ToString();
     }
     /// <summary>
     /// Adds a kill's 20 points to the saved total and writes it out straight away.
