@@ -454,8 +454,8 @@ void Start()
             Sorrypanel.SetActive(false);
 			if (Score_Count.Instance.TotalScore >= 500)
 			{
-				// The price is taken from TotalScore in memory; it is written to PlayerPrefs only
-				// in Menu.
+				// The price is taken from TotalScore in memory; Menu or the next kill's Add_Score
+				// writes it to PlayerPrefs.
 				Score_Count.Instance.TotalScore -= 500;
 				gunLock2.SetActive (false);
 				// This stores the new highest owned gun; Start compares it with >=, so buying a
